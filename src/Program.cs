@@ -1,0 +1,21 @@
+using System;
+using System.Windows.Forms;
+
+namespace quariZa
+{
+    static class Program
+    {
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            // Visual styles and text rendering must be set before the first form is created, so
+            // these calls come before Application.Run.
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new Prijava());
+        }
+    }
+}
