@@ -12,7 +12,6 @@ namespace quariZa
                 using (SoundPlayer player = new SoundPlayer())
                 {
                     player.Stream = datoteka;
-                    player.LoadAsync();
                     // PlaySync blocks the calling thread until the sound ends. Any playback error
                     // is swallowed below.
                     player.PlaySync();

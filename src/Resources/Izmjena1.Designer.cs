@@ -1,4 +1,4 @@
-namespace quariZa.Resources
+namespace quariZa
 {
     partial class Izmjena
     {

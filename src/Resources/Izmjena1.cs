@@ -4,7 +4,7 @@ using System.Data.SqlClient;
 using Microsoft.Win32;
 using System.Data.OleDb;
 
-namespace quariZa.Resources
+namespace quariZa
 {
     public partial class Izmjena : Form
     {
