@@ -155,7 +155,7 @@ CREATE TABLE IF NOT EXISTS public.linked_servers(server text, name text, data_so
                 }
             case IfStatement i:
                 {
-                    bool uslov = Convert.ToInt32(Skalar("SELECT CASE WHEN " + Sql(i.Predicate) + " THEN 1 ELSE 0 END")) == 1;
+                    bool uslov = Convert.ToInt32(Skalar("SELECT CASE WHEN " + Sql(i.FirstTokenIndex + 1, i.Predicate.LastTokenIndex) + " THEN 1 ELSE 0 END")) == 1;
                     if (uslov) Naredba(i.ThenStatement, izlaz);
                     else if (i.ElseStatement != null) Naredba(i.ElseStatement, izlaz);
                     break;
@@ -298,6 +298,7 @@ CREATE TABLE IF NOT EXISTS public.linked_servers(server text, name text, data_so
     /// <summary>Runs one statement; inside a transaction a failed statement is undone alone, as in SQL Server.</summary>
     T Pokreni<T>(string sql, Func<NpgsqlCommand, T> rad)
     {
+        Console.WriteLine(sql);
         using var k = Komanda(sql);
         if (tx == null) return rad(k);
         tx.Save("naredba");
@@ -407,6 +408,8 @@ CREATE TABLE IF NOT EXISTS public.linked_servers(server text, name text, data_so
             else if (ime == "ERROR_STATE") Zamijeni(f, () => s.Param(1, NpgsqlDbType.Integer));
             else Zamijeni(f.FunctionName, () => ime == "ISNULL" ? "coalesce" : ime.ToLowerInvariant());
         }
+
+        public override void Visit(CastCall c) => s.zamjene.TryAdd(c.FirstTokenIndex, (c.FirstTokenIndex, () => "CAST"));
 
         public override void Visit(GlobalVariableExpression g) => Zamijeni(g, () => s.Param(s.Trancount, NpgsqlDbType.Integer));
 

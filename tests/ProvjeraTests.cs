@@ -1,0 +1,91 @@
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace quariZa.Tests
+{
+    public class ProvjeraTests
+    {
+        public ProvjeraTests()
+        {
+            Pomoc.Pripremi();
+            Pomoc.Inventura();
+            int g = Pomoc.Godina;
+            Pomoc.Sql("127.0.0.1", "INSERT INTO RTrebov (BrojPoduzeca, GodinaKnj, Broj, BrojSklad, Opis, Datum) VALUES (1, " + g + ", 9, 5, N'A-INV-SVE', GETDATE()) " +
+                "INSERT INTO RTrebovS (BrojPoduzeca, GodinaKnj, Broj, BrojSklad, SifraMat, Količina, JedCijena, KolPoNorm, RedniBroj) VALUES (1, " + g + ", 9, 5, N'A1', 7, 10, 0, 1), (1, " + g + ", 9, 5, N'A2', 2, 2, 0, 2), (1, " + g + ", 9, 5, N'A3', 1, 0, 0, 3)");
+        }
+
+        static DataGridView Mreza(Form f) => (DataGridView)Pomoc.Nadji(f, "dgSpisak");
+
+        /// <summary>Opens ProvjeraInv from PripremaInv's button, as the program does, and hands it to rad.</summary>
+        static void Provjera(params System.Action<Form>[] rad)
+        {
+            using (var priprema = new PripremaInv("op", "5", "", "A"))
+            {
+                priprema.Show();
+                Pomoc.Odgovaraj(() => Pomoc.Klik(priprema, "btnProvjera"), rad);
+            }
+        }
+
+        static void Zatvori(Form f) => Pomoc.Odgovaraj(f.Close, p => Pomoc.Klik(p, "btnDa"));
+
+        static decimal Pro(string sifra) =>
+            (decimal)Pomoc.Sql("127.0.0.1", "SELECT KolPoNorm FROM RTrebovS WHERE Broj = 9 AND SifraMat = N'" + sifra + "'").Rows[0][0];
+
+        [Fact]
+        public void ProvjeraPrikazujeRazlike()
+        {
+            Provjera(f =>
+            {
+                var mreza = Mreza(f);
+                Assert.Equal(new[] { "A1", "A3" }, mreza.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value.ToString()));
+                Assert.False(mreza.Columns[1].Visible);
+                Assert.False(mreza.Columns[3].Visible);
+                mreza.CurrentCell = mreza.Rows[1].Cells[2];
+                Assert.Equal("A3|113|Šljiva|0", string.Join("|", new[] { "txtOznaka", "txtBC", "txtNaziv", "txtKolic" }.Select(i => Pomoc.Nadji(f, i).Text)));
+                Zatvori(f);
+            });
+        }
+
+        [Fact]
+        public void IzmjeniUpisujeKolicinuIPrelaziNaSljedeci()
+        {
+            Provjera(f =>
+            {
+                var mreza = Mreza(f);
+                var kolicina = (TextBox)Pomoc.Nadji(f, "txtKolic");
+                kolicina.Text = "8";
+                typeof(ProvjeraInv).GetMethod("txtKolic_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { kolicina, new KeyEventArgs(Keys.Enter) });
+                Assert.Equal(1, mreza.CurrentCell.RowIndex);
+                Assert.Equal("8", mreza.Rows[0].Cells[5].Value.ToString());
+
+                kolicina.Text = "pet";
+                string poruka = null;
+                Pomoc.Odgovaraj(() => Pomoc.Klik(f, "btnIzmjeni"), p => { poruka = Pomoc.Poruka(p); p.Close(); });
+                Assert.NotNull(poruka);
+                Assert.Equal("0", mreza.Rows[1].Cells[5].Value.ToString());
+                Zatvori(f);
+            });
+            Assert.Equal(8, Pro("A1"));
+            Assert.Equal(0, Pro("A3"));
+        }
+
+        [Fact]
+        public void ZatvaranjeBezZavrsetkaPita()
+        {
+            Provjera(f =>
+            {
+                Pomoc.Odgovaraj(f.Close, p => Pomoc.Klik(p, "btnNe"));
+                Assert.True(f.Visible);
+                Zatvori(f);
+                Assert.False(f.Visible);
+            });
+            Pomoc.Sql("127.0.0.1", "UPDATE RTrebovS SET JedCijena = Količina WHERE Broj = 9");
+            string pitanje = null;
+            Provjera(p => { pitanje = Pomoc.Nadji(p, "lblPitanje").Text; Pomoc.Klik(p, "btnNe"); }, Zatvori);
+            Assert.StartsWith("Kraj inventure se radi samo", pitanje);
+        }
+    }
+}
