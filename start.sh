@@ -2,6 +2,7 @@
 # Builds and starts the program under Mono with the settings it reads.
 set -euo pipefail
 cd "$(dirname "$0")"
+bash stubs/SqlServer/start.sh
 dotnet build src/quariZa.csproj -o out
 kljuc="$HOME/.mono/registry/CurrentUser/software/vb and vba program settings/zalrelix/settings"
 mkdir -p "$kljuc"

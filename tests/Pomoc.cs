@@ -58,6 +58,17 @@ namespace quariZa.Tests
         static bool Prikazana(Form f) =>
             (bool)typeof(Form).GetField("shown_raised", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(f);
 
+        /// <summary>Lets the forms run until uslov holds (at most 30 s).</summary>
+        public static void Cekaj(Func<bool> uslov)
+        {
+            var kraj = DateTime.Now.AddSeconds(30);
+            while (!uslov() && DateTime.Now < kraj)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
         public static void Klik(Form forma, string ime)
         {
             ((Button)Nadji(forma, ime)).PerformClick();

@@ -87,5 +87,15 @@ namespace quariZa.Tests
             Provjera(p => { pitanje = Pomoc.Nadji(p, "lblPitanje").Text; Pomoc.Klik(p, "btnNe"); }, Zatvori);
             Assert.StartsWith("Kraj inventure se radi samo", pitanje);
         }
+    
+        [Fact]
+        public void ZavrsiKnjiziManjkoIVisak()
+        {
+            Pomoc.Sql("127.0.0.1", "UPDATE RTrebovS SET KolPoNorm = 7 WHERE Broj = 9 AND SifraMat = N'A1' UPDATE RTrebovS SET KolPoNorm = 1 WHERE Broj = 9 AND SifraMat = N'A3'");
+            Provjera(f => Pomoc.Odgovaraj(() => Pomoc.Klik(f, "btnZavrsi"), p => Pomoc.Klik(p, "btnDa")));
+            var knjizeno = Pomoc.Sql("127.0.0.1", "SELECT R.Opis, S.SifraMat, S.Količina FROM RTrebov R INNER JOIN RTrebovS S ON R.Broj = S.Broj AND R.GodinaKnj = S.GodinaKnj WHERE R.Opis LIKE N'A-I-%' ORDER BY R.Opis");
+            Assert.Equal(new[] { "A-I-M|A1|3", "A-I-V|A3|1" }, knjizeno.Rows.Cast<DataRow>().Select(r => r[0] + "|" + r[1] + "|" + (int)(decimal)r[2]));
+            Assert.Equal("KNJ-A-INV-SVE", Pomoc.Sql("127.0.0.1", "SELECT Opis FROM RTrebov WHERE Broj = 9").Rows[0][0]);
+        }
     }
 }

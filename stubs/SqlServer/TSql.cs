@@ -298,7 +298,6 @@ CREATE TABLE IF NOT EXISTS public.linked_servers(server text, name text, data_so
     /// <summary>Runs one statement; inside a transaction a failed statement is undone alone, as in SQL Server.</summary>
     T Pokreni<T>(string sql, Func<NpgsqlCommand, T> rad)
     {
-        Console.WriteLine(sql);
         using var k = Komanda(sql);
         if (tx == null) return rad(k);
         tx.Save("naredba");

@@ -276,7 +276,6 @@ class Tds
         }
         catch (Exception e)
         {
-            Console.WriteLine(e);
             Greska(Sesija.Poruka(e));
             Done(2, 0, 0xFD);
         }
