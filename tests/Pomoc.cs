@@ -20,7 +20,8 @@ namespace quariZa.Tests
             RegistryKey kljuc = Registry.CurrentUser.CreateSubKey(@"Software\VB and VBA Program Settings\Zalrelix\Settings");
             kljuc.SetValue("ImeSQLServera", "127.0.0.1");
             kljuc.SetValue("ImeSQLBaze", "baza");
-            File.WriteAllLines(Prijava.ConfigFile, new[] { "127.0.0.2", "baza" });
+            // Written before Prijava is first used: its static constructor reads the file.
+            File.WriteAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "quariZa.cfg"), new[] { "127.0.0.2", "baza" });
         }
 
         public static void Pripremi() { }
