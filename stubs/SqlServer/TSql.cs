@@ -20,7 +20,9 @@ class Varijabla
 
 class Sesija : IDisposable
 {
-    static readonly Dictionary<string, string> pravopis = new Dictionary<string, string>();
+    // The schema's spelling of each name, for result columns (read once, when Program.Sema is set).
+    static readonly Dictionary<string, string> pravopis = new TSql160Parser(true).GetTokenStream(new StringReader(Program.Sema), out _)
+        .Where(t => t.TokenType == TSqlTokenType.Identifier).GroupBy(t => t.Text.ToLowerInvariant()).ToDictionary(g => g.Key, g => g.First().Text);
     readonly NpgsqlConnection pg;
     readonly string server;
     NpgsqlTransaction tx;
@@ -48,8 +50,6 @@ DO $$BEGIN IF NOT EXISTS (SELECT 1 FROM pg_operator WHERE oprname = '+' AND oprl
 CREATE OR REPLACE FUNCTION public.getdate() RETURNS timestamp LANGUAGE sql AS 'SELECT localtimestamp';
 CREATE OR REPLACE FUNCTION public.year(timestamp) RETURNS int LANGUAGE sql IMMUTABLE AS 'SELECT extract(year FROM $1)::int';
 CREATE TABLE IF NOT EXISTS public.linked_servers(server text, name text, data_source text);", pg).ExecuteNonQuery();
-        foreach (var t in new TSql160Parser(true).GetTokenStream(new StringReader(Program.Sema), out _))
-            if (t.TokenType == TSqlTokenType.Identifier) pravopis.TryAdd(t.Text.ToLowerInvariant(), t.Text);
         string sema = Sema(server, baza);
         if (new NpgsqlCommand("SELECT 1 FROM pg_namespace WHERE nspname = $1", pg) { Parameters = { new NpgsqlParameter { Value = sema } } }.ExecuteScalar() != null) return;
         new NpgsqlCommand("CREATE SCHEMA \"" + sema + "\"", pg).ExecuteNonQuery();
@@ -419,7 +419,8 @@ CREATE TABLE IF NOT EXISTS public.linked_servers(server text, name text, data_so
         {
             if (q.TopRowFilter == null) return;
             Zamijeni(q.TopRowFilter, () => "");
-            s.dodaci[q.LastTokenIndex] = " LIMIT " + s.tokeni[q.TopRowFilter.Expression.FirstTokenIndex].Text + string.Concat(Enumerable.Range(q.TopRowFilter.Expression.FirstTokenIndex + 1, q.TopRowFilter.Expression.LastTokenIndex - q.TopRowFilter.Expression.FirstTokenIndex).Select(i => s.tokeni[i].Text));
+            var n = q.TopRowFilter.Expression;
+            s.dodaci[q.LastTokenIndex] = " LIMIT " + string.Concat(Enumerable.Range(n.FirstTokenIndex, n.LastTokenIndex - n.FirstTokenIndex + 1).Select(i => s.tokeni[i].Text));
         }
 
         public override void Visit(SelectStatement st)

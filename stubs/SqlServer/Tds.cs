@@ -269,10 +269,19 @@ class Tds
             Done(0, 0, 0xFD);
             return;
         }
-        try
+        Odgovori(() =>
         {
             sesija.Izvrsi(sql, parametri, r => Posalji(r, token));
             Done(0, 0, 0xFD);
+        });
+    }
+
+    /// <summary>Runs rad; a failure goes back to the client as an ERROR token and a failed DONE.</summary>
+    void Odgovori(Action rad)
+    {
+        try
+        {
+            rad();
         }
         catch (Exception e)
         {
@@ -283,7 +292,7 @@ class Tds
 
     void Metapodaci(string tabela)
     {
-        try
+        Odgovori(() =>
         {
             var trancount = new Rezultat { Imena = new[] { "" }, Tipovi = new[] { typeof(int) } };
             trancount.Redovi.Add(new object[] { sesija.Trancount });
@@ -294,30 +303,20 @@ class Tds
             for (int i = 0; i < m.Imena.Length; i++) k.Redovi.Add(new object[] { i + 1, m.Imena[i], null, null });
             Posalji(k, 0xFD);
             Done(0, 0, 0xFD);
-        }
-        catch (Exception e)
-        {
-            Greska(Sesija.Poruka(e));
-            Done(2, 0, 0xFD);
-        }
+        });
     }
 
     void Transakcija(byte[] p)
     {
         int i = Preskoci(p);
         int zahtjev = BitConverter.ToUInt16(p, i);
-        try
+        Odgovori(() =>
         {
             if (zahtjev == 5) { sesija.Pocni(); EnvTransakcija(8, true); }
             else if (zahtjev == 7) { sesija.Potvrdi(); EnvTransakcija(9, false); }
             else if (zahtjev == 8) { sesija.Ponisti(); EnvTransakcija(10, false); }
             Done(0, 0, 0xFD);
-        }
-        catch (Exception e)
-        {
-            Greska(Sesija.Poruka(e));
-            Done(2, 0, 0xFD);
-        }
+        });
     }
 
     void Posalji(Rezultat r, byte token)
@@ -425,16 +424,11 @@ class Tds
             }
             else break;
         }
-        try
+        Odgovori(() =>
         {
             sesija.Upisi(bulkTabela, bulkKolone, redovi);
             Done(0x10, redovi.Count, 0xFD);
-        }
-        catch (Exception e)
-        {
-            Greska(Sesija.Poruka(e));
-            Done(2, 0, 0xFD);
-        }
+        });
     }
 
     static object Procitaj(byte[] p, ref int i, (byte tip, int duzina, int skala) t)
