@@ -3,6 +3,7 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 bash stubs/SqlServer/start.sh
+bash stubs/Pisac/start.sh
 dotnet build src/quariZa.csproj -o out
 kljuc="$HOME/.mono/registry/CurrentUser/software/vb and vba program settings/zalrelix/settings"
 mkdir -p "$kljuc"

@@ -73,6 +73,41 @@ namespace quariZa.Tests
         }
 
         [Fact]
+        public void PrintDajePdfOdDvijeStrane()
+        {
+            var dodatni = Enumerable.Range(10, 40);
+            Pomoc.Sql("127.0.0.1", "INSERT INTO SIFMAT (BrojPoduzeca, ŠifraMat, BarCode, NazivMat, MPC, Grupa) VALUES " + string.Join(", ", dodatni.Select(i => "(1, N'B" + i + "', N'3" + i + "', N'Artikl " + i + "', 1.25, N'A" + i + "')")) +
+                " INSERT INTO RTrebovS (BrojPoduzeca, GodinaKnj, Broj, BrojSklad, SifraMat, Količina, JedCijena, KolPoNorm, RedniBroj) VALUES " + string.Join(", ", dodatni.Select(i => "(1, " + Pomoc.Godina + ", 9, 5, N'B" + i + "', 1, 2, 0, " + i + ")")));
+            string mapa = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.UserProfile), "PDF");
+            var prije = System.IO.Directory.Exists(mapa) ? System.IO.Directory.GetFiles(mapa) : new string[0];
+            string[] pisaci = null;
+            Provjera(f =>
+            {
+                Pomoc.Odgovaraj(() => Pomoc.Klik(f, "btnPrint"), d =>
+                {
+                    pisaci = d.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>().Prepend(c)).OfType<ComboBox>().SelectMany(c => c.Items.Cast<object>()).Select(i => i.ToString()).ToArray();
+                    ((Button)d.AcceptButton).PerformClick();
+                });
+                Zatvori(f);
+            });
+            Assert.Contains("PDF", pisaci);
+            // cups-pdf writes the print into ~/PDF; pdftotext ends each page with a form feed.
+            string tekst = "";
+            Pomoc.Cekaj(() =>
+            {
+                string pdf = System.IO.Directory.Exists(mapa) ? System.IO.Directory.GetFiles(mapa).Except(prije).FirstOrDefault() : null;
+                if (pdf == null) return false;
+                var pdftotext = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
+                tekst = pdftotext.StandardOutput.ReadToEnd();
+                return tekst.Split('\f').Length == 3;
+            });
+            var strane = tekst.Split('\f').Take(2).ToArray();
+            Assert.Equal(2, strane.Length);
+            Assert.All(strane, s => Assert.Contains("Inventura - C5 Kategorija: \"A\"", s));
+            Assert.All(strane, s => Assert.Contains("Oznaka", s));
+        }
+
+        [Fact]
         public void ZatvaranjeBezZavrsetkaPita()
         {
             Provjera(f =>
