@@ -92,16 +92,18 @@ namespace quariZa.Tests
             });
             Assert.Contains("PDF", pisaci);
             // cups-pdf writes the print into ~/PDF; pdftotext ends each page with a form feed.
-            string tekst = "";
+            string tekst = null;
             Pomoc.Cekaj(() =>
             {
                 string pdf = System.IO.Directory.Exists(mapa) ? System.IO.Directory.GetFiles(mapa).Except(prije).FirstOrDefault() : null;
                 if (pdf == null) return false;
                 var pdftotext = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
                 tekst = pdftotext.StandardOutput.ReadToEnd();
-                return tekst.Split('\f').Length == 3;
+                pdftotext.WaitForExit();
+                return pdftotext.ExitCode == 0;
             });
-            var strane = tekst.Split('\f').Take(2).ToArray();
+            Assert.NotNull(tekst);
+            var strane = tekst.TrimEnd('\f').Split('\f');
             Assert.Equal(2, strane.Length);
             Assert.All(strane, s => Assert.Contains("Inventura - C5 Kategorija: \"A\"", s));
             Assert.All(strane, s => Assert.Contains("Oznaka", s));
