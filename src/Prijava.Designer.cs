@@ -80,7 +80,6 @@ namespace quariZa
             this.tbKategorija.Name = "tbKategorija";
             this.tbKategorija.Size = new System.Drawing.Size(250, 38);
             this.tbKategorija.TabIndex = 2;
-            this.tbKategorija.MaxLength = 1;
             // 
             // lblBroj
             // 

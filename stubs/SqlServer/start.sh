@@ -15,8 +15,9 @@ fi
 psql -h 127.0.0.1 -p 5433 -U postgres -tAc "SELECT 1 FROM pg_database WHERE datname = 'tds'" | grep -q 1 \
   || psql -h 127.0.0.1 -p 5433 -U postgres -qc "CREATE DATABASE tds"
 dotnet build -o out >/dev/null
-pkill -f "out/SqlServer.dll" || true
+if [ -f out/pid ]; then kill "$(cat out/pid)" 2>/dev/null && while kill -0 "$(cat out/pid)" 2>/dev/null; do sleep 0.2; done; fi
 nohup dotnet out/SqlServer.dll "Host=127.0.0.1;Port=5433;Username=postgres;Database=tds" ../../sql/schema.sql > out/log 2>&1 &
+echo $! > out/pid
 for i in $(seq 1 60); do
   grep -q listening out/log && exit 0
   sleep 0.5
