@@ -61,6 +61,7 @@ namespace quariZa
                     catch (Exception ex)
                     {
                         MessageBox.Show("Došlo je do greške prilikom dohvaćanja podataka: " + ex.Message);
+                        return;
                     }
 
                     using (var destinationTransaction = destinationConnection.BeginTransaction())
@@ -100,19 +101,22 @@ namespace quariZa
                         catch (Exception ex)
                         {
                             Console.WriteLine("Došlo je do greške prilikom prijenosa podataka: " + ex.Message);
-                            // Rolling back first ends the transaction, so the following bulk copy
-                            // runs on the bare connection and its rows are kept as soon as they
-                            // are written, with no transaction around them.
+                            // The rollback already brings the saved rows back, so the write-back
+                            // first empties the table, and both run in one transaction of their own:
+                            // the rows are neither doubled nor lost if the write-back fails.
                             destinationTransaction.Rollback();
 
-                            using (var bulkCopy = new SqlBulkCopy(destinationConnection))
+                            using (var restoreTransaction = destinationConnection.BeginTransaction())
+                            using (var bulkCopy = new SqlBulkCopy(destinationConnection, SqlBulkCopyOptions.Default, restoreTransaction))
                             {
+                                new SqlCommand("DELETE FROM " + bulkCopyDestinationDB, destinationConnection, restoreTransaction) { CommandTimeout = 300 }.ExecuteNonQuery();
                                 bulkCopy.DestinationTableName = bulkCopyDestinationDB;
                                 foreach (DataColumn column in destinationDataTable.Columns)
                                 {
                                     bulkCopy.ColumnMappings.Add(column.ToString(), column.ToString());
                                 }
                                 bulkCopy.WriteToServer(destinationDataTable);
+                                restoreTransaction.Commit();
                             }
                         }
                         finally

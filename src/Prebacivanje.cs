@@ -106,9 +106,8 @@ namespace quariZa
                         btnPrebaci.Enabled = false;
                         btnIzlaz.Enabled = false;
 
-                        // This is turned off because Prebaci updates labels and the progress bar
-                        // directly from the worker thread.
-                        Control.CheckForIllegalCrossThreadCalls = false;
+                        // Prebaci updates labels and the progress bar and shows its messages through
+                        // Invoke, on the form's own thread.
                         bgwPrebaci.RunWorkerAsync();
                     }
                 }
@@ -116,6 +115,10 @@ namespace quariZa
                 {
                     MSG.ShowDialog("Niste povezani na server u radnji!", Resources.zabrana, Color.DarkRed, Resources.Error64, "Greška!!!");
 
+                }
+                finally
+                {
+                    test.Close();
                 }
             }
         }
@@ -144,39 +147,52 @@ namespace quariZa
                 baza = Prijava.OBaza;
 
             // A new remote connection is built on every run from the address in the text box.
-            konu = new SqlConnection("user id=sa;password=<password>;server=" + tbIP.Text + ";Trusted_Connection=no;database=" + baza + "; connection timeout=10;");
+            konu = new SqlConnection("user id=sa;password=<password>;server=" + Invoke((Func<string>)delegate { return tbIP.Text; }) + ";Trusted_Connection=no;database=" + baza + "; connection timeout=10;");
             int BrojP = 0;
-            pgbDokumenti.Value = 0;
-            // The maximum must equal the number of Value++ calls on the full success path. There
-            // are four stages (remote header, local read, remote copy, local mark) with three
-            // steps each and two ticks per step, so 4 × 3 × 2 = 24. Adding or removing a tick
-            // without changing this number makes the bar overshoot or stop short.
-            pgbDokumenti.Maximum = 24;
+            bool zaglavlje = false;
+            Invoke((MethodInvoker)delegate
+            {
+                pgbDokumenti.Value = 0;
+                // The maximum must equal the number of Value++ calls on the full success path. There
+                // are four stages (remote header, local read, remote copy, local mark) with three
+                // steps each and two ticks per step, so 4 × 3 × 2 = 24. Adding or removing a tick
+                // without changing this number makes the bar overshoot or stop short.
+                pgbDokumenti.Maximum = 24;
+            });
             //UDALJENI SERVER
             //OTVARANJE KONEKCIJE NA UDALJENOM SERVERU
             try
             {
-                lblPrebacujem.Text = "Otvaram kono...";
-                pgbDokumenti.Value++;
-                lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                Invoke((MethodInvoker)delegate
+                {
+                    lblPrebacujem.Text = "Otvaram kono...";
+                    pgbDokumenti.Value++;
+                    lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                });
                 if (konu.State != ConnectionState.Open)
                 {
                     konu.Open();
                 }
-                pgbDokumenti.Value++;
-                lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                Invoke((MethodInvoker)delegate
+                {
+                    pgbDokumenti.Value++;
+                    lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                });
             }
             catch
             {
                 Greska = "da";
-                MSG.ShowDialog("Niste povezani na server u radnji!", Resources.zabrana, Color.DarkRed, Resources.Error64, "Greška!!!");
+                Invoke((MethodInvoker)delegate { MSG.ShowDialog("Niste povezani na server u radnji!", Resources.zabrana, Color.DarkRed, Resources.Error64, "Greška!!!"); });
             }
             //PRVO POTREBNO DA SE UNESE ZAGLAVLJE NA UDALJENOM SERVERU
             try
             {
-                lblPrebacujem.Text = "Broj i zaglavlje...";
-                pgbDokumenti.Value++;
-                lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                Invoke((MethodInvoker)delegate
+                {
+                    lblPrebacujem.Text = "Broj i zaglavlje...";
+                    pgbDokumenti.Value++;
+                    lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                });
                 // The new number is one above the highest header number for this store in the
                 // current year, or 1 when there is none yet. For example, with headers 1 to 41
                 // already on the server, BrojP is 42. The lines copied later carry this same
@@ -192,38 +208,48 @@ namespace quariZa
                                     + "DECLARE @Broj int SET @Broj = " + BrojP.ToString() + Environment.NewLine
                                     + "INSERT INTO RTrebov (BrojPoduzeca, Broj, GodinaKnj, BrojSklad, ŠifraKom, Datum, Iznos, Opis, RadniNalog, Prebačeno, Knjižen, PrebUKnjige, NabVrijednost, MjestoTr)" + Environment.NewLine
                                     + "VALUES (@BP, @Broj, @GK, @BS, @BS, @DT, 0.00, @OP1, '', 0, 0, 0, 0.00, 0)", konu) { CommandTimeout = 100, Parameters = { new SqlParameter("@pCM", CM), new SqlParameter("@pKategorija", Kategorija) } }.ExecuteNonQuery();
+                    zaglavlje = true;
                 }
                 else
                     Greska = "da";
-                pgbDokumenti.Value++;
-                lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                Invoke((MethodInvoker)delegate
+                {
+                    pgbDokumenti.Value++;
+                    lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                });
             }
             catch
             {
                 Greska = "da";
-                MSG.ShowDialog("Desila se greška prilikom kreiranja zaglavlja novog dokumenta!", Resources.zabrana, Color.DarkRed, Resources.Error64, "Greška!!!");
+                Invoke((MethodInvoker)delegate { MSG.ShowDialog("Desila se greška prilikom kreiranja zaglavlja novog dokumenta!", Resources.zabrana, Color.DarkRed, Resources.Error64, "Greška!!!"); });
             }
 
 
             //ZATVARANJE KONEKCIJE NA UDALJENOM SERVERU
             try
             {
-                lblPrebacujem.Text = "Zatvaram kono...";
-                pgbDokumenti.Value++;
-                lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                Invoke((MethodInvoker)delegate
+                {
+                    lblPrebacujem.Text = "Zatvaram kono...";
+                    pgbDokumenti.Value++;
+                    lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                });
                 // Closing happens only when the connection is not already closed, so a connection
                 // that never opened does not cause a second error here.
                 if (konu.State != ConnectionState.Closed)
                 {
                     konu.Close();
                 }
-                pgbDokumenti.Value++;
-                lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                Invoke((MethodInvoker)delegate
+                {
+                    pgbDokumenti.Value++;
+                    lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                });
             }
             catch
             {
                 Greska = "da";
-                MSG.ShowDialog("Greška pri raskidanju veze na udaljenu bazu!", Resources.zabrana, Color.DarkRed, Resources.Error64, "Greška!!!");
+                Invoke((MethodInvoker)delegate { MSG.ShowDialog("Greška pri raskidanju veze na udaljenu bazu!", Resources.zabrana, Color.DarkRed, Resources.Error64, "Greška!!!"); });
             }
 
             //LOKALNI SERVER
@@ -233,27 +259,36 @@ namespace quariZa
                 //OTVARANJE KONEKCIJE NA LOKALNOM SERVERU
                 try
                 {
-                    lblPrebacujem.Text = "Otvaram konl...";
-                    pgbDokumenti.Value++;
-                    lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                    Invoke((MethodInvoker)delegate
+                    {
+                        lblPrebacujem.Text = "Otvaram konl...";
+                        pgbDokumenti.Value++;
+                        lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                    });
                     if (konl.State != ConnectionState.Open)
                     {
                         konl.Open();
                     }
-                    pgbDokumenti.Value++;
-                    lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                    Invoke((MethodInvoker)delegate
+                    {
+                        pgbDokumenti.Value++;
+                        lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                    });
                 }
                 catch (Exception)
                 {
                     Greska = "da";
-                    MSG.ShowDialog("Greška pri povezivanju na lokalnu bazu!", Resources.zabrana, Color.DarkRed, Resources.Error64, "Greška!!!");
+                    Invoke((MethodInvoker)delegate { MSG.ShowDialog("Greška pri povezivanju na lokalnu bazu!", Resources.zabrana, Color.DarkRed, Resources.Error64, "Greška!!!"); });
                 }
                 //POKUŠAJ DA SE NAPUNI DATA
                 try
                 {
-                    lblPrebacujem.Text = "Punim data...";
-                    pgbDokumenti.Value++;
-                    lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                    Invoke((MethodInvoker)delegate
+                    {
+                        lblPrebacujem.Text = "Punim data...";
+                        pgbDokumenti.Value++;
+                        lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                    });
                     string Upit = "";
                     // A query is built only for "rt". For any other Doc the command text stays
                     // empty, Fill throws, and the catch below marks the run as failed.
@@ -264,8 +299,9 @@ namespace quariZa
                             + "DECLARE @BS int SET @BS = @pCM" + Environment.NewLine
                             + "DECLARE @Broj int SET @Broj = @pBroj" + Environment.NewLine
                             + "DECLARE @BrojP int SET @BrojP = " + BrojP.ToString() + Environment.NewLine
+                            + "DECLARE @GKP int SET @GKP = @pGodina" + Environment.NewLine
                             + "DECLARE @OP nvarchar(10) SET @OP = @pOperater" + Environment.NewLine
-                            + "SELECT        BrojPoduzeca, @BrojP AS Broj, GodinaKnj, BrojSklad, SifraMat, Količina, JedCijena, Proknjizen, Storniran, Operater, RedniBroj, Normativ, Norm, Nivo, NabCijena, KolPoNorm, Opis" + Environment.NewLine
+                            + "SELECT        BrojPoduzeca, @BrojP AS Broj, @GKP AS GodinaKnj, BrojSklad, SifraMat, Količina, JedCijena, Proknjizen, Storniran, Operater, RedniBroj, Normativ, Norm, Nivo, NabCijena, KolPoNorm, Opis" + Environment.NewLine
                             + "FROM            RTrebovS" + Environment.NewLine
                             + "WHERE BrojPoduzeca = @BP AND GodinaKnj = @GK AND BrojSklad = @BS AND Broj = @Broj";
                     }
@@ -277,6 +313,7 @@ namespace quariZa
                     cmd.Parameters.AddWithValue("@pCM", CM);
                     cmd.Parameters.AddWithValue("@pBroj", Broj);
                     cmd.Parameters.AddWithValue("@pOperater", Operater);
+                    cmd.Parameters.AddWithValue("@pGodina", Godina);
                     if (Greska == "ne")
                     {
                         // database query
@@ -290,31 +327,40 @@ namespace quariZa
                             adapter.Dispose();
                         }
                     }
-                    pgbDokumenti.Value++;
-                    lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                    Invoke((MethodInvoker)delegate
+                    {
+                        pgbDokumenti.Value++;
+                        lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                    });
                 }
                 catch (Exception)
                 {
                     Greska = "da";
-                    MSG.ShowDialog("Greška pri čitanju podataka iz lokalnog dokumenta!", Resources.zabrana, Color.DarkRed, Resources.Error64, "Greška!!!");
+                    Invoke((MethodInvoker)delegate { MSG.ShowDialog("Greška pri čitanju podataka iz lokalnog dokumenta!", Resources.zabrana, Color.DarkRed, Resources.Error64, "Greška!!!"); });
                 }
                 //ZATVARANJE KONEKCIJE NA LOKALNOM SERVERU
                 try
                 {
-                    lblPrebacujem.Text = "Zatvaram konl...";
-                    pgbDokumenti.Value++;
-                    lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                    Invoke((MethodInvoker)delegate
+                    {
+                        lblPrebacujem.Text = "Zatvaram konl...";
+                        pgbDokumenti.Value++;
+                        lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                    });
                     if (konl.State != ConnectionState.Closed)
                     {
                         konl.Close();
                     }
-                    pgbDokumenti.Value++;
-                    lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                    Invoke((MethodInvoker)delegate
+                    {
+                        pgbDokumenti.Value++;
+                        lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                    });
                 }
                 catch (Exception)
                 {
                     Greska = "da";
-                    MSG.ShowDialog("Greška pri raskidanju veze na lokalnu bazu!", Resources.zabrana, Color.DarkRed, Resources.Error64, "Greška!!!");
+                    Invoke((MethodInvoker)delegate { MSG.ShowDialog("Greška pri raskidanju veze na lokalnu bazu!", Resources.zabrana, Color.DarkRed, Resources.Error64, "Greška!!!"); });
                 }
             }
 
@@ -326,27 +372,36 @@ namespace quariZa
                 //OTVARANJE KONEKCIJE NA UDALJENOM SERVERU
                 try
                 {
-                    lblPrebacujem.Text = "Otvaram kono...";
-                    pgbDokumenti.Value++;
-                    lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                    Invoke((MethodInvoker)delegate
+                    {
+                        lblPrebacujem.Text = "Otvaram kono...";
+                        pgbDokumenti.Value++;
+                        lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                    });
                     if (konu.State != ConnectionState.Open)
                     {
                         konu.Open();
                     }
-                    pgbDokumenti.Value++;
-                    lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                    Invoke((MethodInvoker)delegate
+                    {
+                        pgbDokumenti.Value++;
+                        lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                    });
                 }
                 catch
                 {
                     Greska = "da";
-                    MSG.ShowDialog("Greška pri povezivanju na udaljenu bazu!", Resources.zabrana, Color.DarkRed, Resources.Error64, "Greška!!!");
+                    Invoke((MethodInvoker)delegate { MSG.ShowDialog("Greška pri povezivanju na udaljenu bazu!", Resources.zabrana, Color.DarkRed, Resources.Error64, "Greška!!!"); });
                 }
                 //KOPIRANJE PODATAKA U STAVKE UDALJENOG SERVERA
                 try
                 {
-                    lblPrebacujem.Text = "BulkCopy...";
-                    pgbDokumenti.Value++;
-                    lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                    Invoke((MethodInvoker)delegate
+                    {
+                        lblPrebacujem.Text = "BulkCopy...";
+                        pgbDokumenti.Value++;
+                        lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                    });
                     string tabela = "dbo.RTrebovS";
                     using (SqlBulkCopy bc = new SqlBulkCopy(konu))
                     {
@@ -370,36 +425,64 @@ namespace quariZa
                                 catch (Exception ew)
                                 {
                                     Greska = "da";
-                                    MSG.ShowDialog("Desila se greška prilikom upisivanja novih podataka na udaljeni server!"+Environment.NewLine+ew.Message.ToString(), Resources.zabrana, Color.DarkRed, Resources.Error64, "Greška!!!");
+                                    Invoke((MethodInvoker)delegate { MSG.ShowDialog("Desila se greška prilikom upisivanja novih podataka na udaljeni server!"+Environment.NewLine+ew.Message.ToString(), Resources.zabrana, Color.DarkRed, Resources.Error64, "Greška!!!"); });
                                 }
                             }
                         }
                     }
-                    pgbDokumenti.Value++;
-                    lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                    Invoke((MethodInvoker)delegate
+                    {
+                        pgbDokumenti.Value++;
+                        lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                    });
                 }
                 catch
                 {
                     Greska = "da";
-                    MSG.ShowDialog("Desila se greška prilikom kreiranja zaglavlja novog dokumenta!", Resources.zabrana, Color.DarkRed, Resources.Error64, "Greška!!!");
+                    Invoke((MethodInvoker)delegate { MSG.ShowDialog("Desila se greška prilikom kreiranja zaglavlja novog dokumenta!", Resources.zabrana, Color.DarkRed, Resources.Error64, "Greška!!!"); });
                 }
                 //ZATVARANJE KONEKCIJE NA UDALJENOM SERVERU
                 try
                 {
-                    lblPrebacujem.Text = "Zatvaram kono...";
-                    pgbDokumenti.Value++;
-                    lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                    Invoke((MethodInvoker)delegate
+                    {
+                        lblPrebacujem.Text = "Zatvaram kono...";
+                        pgbDokumenti.Value++;
+                        lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                    });
                     if (konu.State != ConnectionState.Closed)
                     {
                         konu.Close();
                     }
-                    pgbDokumenti.Value++;
-                    lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                    Invoke((MethodInvoker)delegate
+                    {
+                        pgbDokumenti.Value++;
+                        lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                    });
                 }
                 catch
                 {
                     Greska = "da";
-                    MSG.ShowDialog("Greška pri raskidanju veze na udaljenu bazu!", Resources.zabrana, Color.DarkRed, Resources.Error64, "Greška!!!");
+                    Invoke((MethodInvoker)delegate { MSG.ShowDialog("Greška pri raskidanju veze na udaljenu bazu!", Resources.zabrana, Color.DarkRed, Resources.Error64, "Greška!!!"); });
+                }
+            }
+
+            //BRISANJE NOVOG ZAGLAVLJA NA UDALJENOM SERVERU KADA PREBACIVANJE NIJE USPJELO
+            if (Greska == "da" && zaglavlje)
+            {
+                try
+                {
+                    if (konu.State != ConnectionState.Open)
+                    {
+                        konu.Open();
+                    }
+                    new SqlCommand("DELETE FROM RTrebovS WHERE BrojPoduzeca = 1 AND GodinaKnj = @pGodina AND BrojSklad = @pCM AND Broj = @pBrojP" + Environment.NewLine
+                                    + "DELETE FROM RTrebov WHERE BrojPoduzeca = 1 AND GodinaKnj = @pGodina AND BrojSklad = @pCM AND Broj = @pBrojP", konu) { CommandTimeout = 100, Parameters = { new SqlParameter("@pGodina", Godina), new SqlParameter("@pCM", CM), new SqlParameter("@pBrojP", BrojP) } }.ExecuteNonQuery();
+                    konu.Close();
+                }
+                catch
+                {
+                    Invoke((MethodInvoker)delegate { MSG.ShowDialog("Desila se greška prilikom brisanja zaglavlja novog dokumenta!", Resources.zabrana, Color.DarkRed, Resources.Error64, "Greška!!!"); });
                 }
             }
 
@@ -418,51 +501,69 @@ namespace quariZa
                 cmdl.Parameters.AddWithValue("@pBroj", Broj);
                 try
                 {
-                    lblPrebacujem.Text = "Otvaram konl...";
-                    pgbDokumenti.Value++;
-                    lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                    Invoke((MethodInvoker)delegate
+                    {
+                        lblPrebacujem.Text = "Otvaram konl...";
+                        pgbDokumenti.Value++;
+                        lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                    });
                     if (konl.State != ConnectionState.Open)
                     {
                         konl.Open();
                     }
-                    pgbDokumenti.Value++;
-                    lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                    Invoke((MethodInvoker)delegate
+                    {
+                        pgbDokumenti.Value++;
+                        lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                    });
                 }
                 catch (Exception)
                 {
                     Greska = "da";
-                    MSG.ShowDialog("Greška pri povezivanju na lokalnu bazu!", Resources.zabrana, Color.DarkRed, Resources.Error64, "Greška!!!");
+                    Invoke((MethodInvoker)delegate { MSG.ShowDialog("Greška pri povezivanju na lokalnu bazu!", Resources.zabrana, Color.DarkRed, Resources.Error64, "Greška!!!"); });
                 }
                 try
                 {
-                    lblPrebacujem.Text = "Obilježavam zaglavlje...";
-                    pgbDokumenti.Value++;
-                    lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                    Invoke((MethodInvoker)delegate
+                    {
+                        lblPrebacujem.Text = "Obilježavam zaglavlje...";
+                        pgbDokumenti.Value++;
+                        lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                    });
                     cmdl.ExecuteNonQuery();
-                    pgbDokumenti.Value++;
-                    lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                    Invoke((MethodInvoker)delegate
+                    {
+                        pgbDokumenti.Value++;
+                        lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                    });
                 }
                 catch (Exception)
                 {
                     Greska = "da";
-                    MSG.ShowDialog("Greška pri završavanju!", Resources.zabrana, Color.DarkRed, Resources.Error64, "Greška!!!");
+                    Invoke((MethodInvoker)delegate { MSG.ShowDialog("Greška pri završavanju!", Resources.zabrana, Color.DarkRed, Resources.Error64, "Greška!!!"); });
                 }
                 try
                 {
-                    lblPrebacujem.Text = "Zatvaram konl...";
-                    pgbDokumenti.Value++;
-                    lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                    Invoke((MethodInvoker)delegate
+                    {
+                        lblPrebacujem.Text = "Zatvaram konl...";
+                        pgbDokumenti.Value++;
+                        lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                    });
                     if (konl.State != ConnectionState.Closed)
                     {
                         konl.Close();
                     }
-                    pgbDokumenti.Value++;
-                    lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                    Invoke((MethodInvoker)delegate
+                    {
+                        pgbDokumenti.Value++;
+                        lblStatus.Text = pgbDokumenti.Value.ToString() + "/" + pgbDokumenti.Maximum.ToString();
+                    });
                 }
                 catch (Exception)
                 {
                     Greska = "da";
-                    MSG.ShowDialog("Greška pri raskidanju veze na lokalnu bazu!", Resources.zabrana, Color.DarkRed, Resources.Error64, "Greška!!!");
+                    Invoke((MethodInvoker)delegate { MSG.ShowDialog("Greška pri raskidanju veze na lokalnu bazu!", Resources.zabrana, Color.DarkRed, Resources.Error64, "Greška!!!"); });
                 }
             }
 

@@ -58,9 +58,7 @@ namespace quariZa
                 {
                     try
                     {
-                        // If Open fails, the message is shown but execution continues, and the
-                        // command below then fails on the closed connection and shows a second
-                        // message.
+                        // If Open fails, the message is shown and nothing is booked.
                         if (baza.State == ConnectionState.Closed)
                         {
                             baza.Open();
@@ -69,6 +67,7 @@ namespace quariZa
                     catch (Exception greska)
                     {
                         System.Windows.Forms.MessageBox.Show("Greška: " + greska.Message);
+                        return;
                     }
 
 
@@ -153,6 +152,7 @@ END CATCH";
                 catch (Exception greska)
                 {
                     System.Windows.Forms.MessageBox.Show(greska.Message);
+                    return;
                 }
 
                 try

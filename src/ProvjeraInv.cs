@@ -257,7 +257,7 @@ namespace quariZa
                 btnPrint.Enabled = false;
                 // This runs inside Load. If the count is closed, Application.Exit follows from
                 // btnZavrsi_Click while the form is still loading.
-                btnZavrsi.PerformClick();
+                btnZavrsi_Click(btnZavrsi, EventArgs.Empty);
             }
 
 
@@ -425,10 +425,12 @@ namespace quariZa
                     catch (Exception ex)
                     {
                         MessageBox.Show(ex.Message);
+                        return;
                     }
                 }
-                // The application exits here whatever the query did. The ApplicationExitCall
-                // reason lets FormClosing skip its confirmation.
+                // The application exits here once the query has run; after an error the form
+                // stays open. The ApplicationExitCall reason lets FormClosing skip its
+                // confirmation.
                 Application.Exit();
             }
         }

@@ -107,10 +107,18 @@ namespace quariZa
                 if (tbBaza.Text.Trim() != "")
                 {
                     // The server has to answer a ping before anything runs. Hosts that block ICMP
-                    // are rejected here even if SQL Server on them is reachable.
+                    // are rejected here even if SQL Server on them is reachable, and so is a name
+                    // that does not resolve.
                     Ping p = new Ping();
-                    PingReply reply = p.Send(tbRemoteServer.Text.Trim());
-                    if (reply.Status == IPStatus.Success)
+                    PingReply reply = null;
+                    try
+                    {
+                        reply = p.Send(tbRemoteServer.Text.Trim());
+                    }
+                    catch (Exception)
+                    {
+                    }
+                    if (reply != null && reply.Status == IPStatus.Success)
                     {
                         tbRemoteServer.ReadOnly = true;
                         tbBaza.ReadOnly = true;
@@ -369,8 +377,10 @@ namespace quariZa
             }
 
             // The steps run strictly in this order on one connection. The first exception stops
-            // every later step, but the steps already done are not rolled back. Whatever happens,
-            // the worker completes and the application restarts afterwards.
+            // every later step, and the steps after the linked server check, which run in one
+            // transaction, are rolled back. Whatever happens, the worker completes and the
+            // application restarts afterwards.
+            SqlTransaction transakcija = null;
             try
             {
                 // The button caption shows the current step. These assignments come from the
@@ -378,6 +388,9 @@ namespace quariZa
                 // btnPrebaci_Click.
                 btnPrebaci.Text = "Provjeravam LinkServer";
                 tLinkServer.ExecuteNonQuery();
+                transakcija = kon.BeginTransaction();
+                foreach (SqlCommand komanda in new[] { rBTrebovS, rBTrebov, rBPrenosS, rBPrenos, tMjesta, tDrzave, tTrgPut, tGrupe, tRabatneGrupe, tRegije, tKomit, trBcOld, trSifOld, tPorezi, tPorezi2, tSifremat, tBarKod })
+                    komanda.Transaction = transakcija;
                 btnPrebaci.Text = "Brišem RTrebovS";
                 // Transfer documents are deleted before any master data is replaced.
                 rBTrebovS.ExecuteNonQuery();
@@ -424,9 +437,12 @@ namespace quariZa
                 btnPrebaci.Text = "Prebacujem SifmatBC";
                 tBarKod.CommandTimeout = 300;
                 tBarKod.ExecuteNonQuery();
+                transakcija.Commit();
             }
             catch (Exception ee)
             {
+                if (transakcija != null)
+                    transakcija.Dispose();
                 MSG.ShowDialog("Greška u komandi!" + Environment.NewLine + ee, Resources.zabrana, Color.DarkRed, Resources.Error64, "Greška!!!");
             }
 

@@ -38,10 +38,20 @@ namespace quariZa.Tests
             Pomoc.Sql("127.0.0.1", "DELETE FROM PTTMJESTA DELETE FROM DRZAVE DELETE FROM KOMITENT DELETE FROM SIFMAT DELETE FROM RTrebovS DELETE FROM RTrebov DELETE FROM MPrenos " +
                 "INSERT INTO PTTMJESTA VALUES (71000, N'Staro ime', 1), (75000, N'Tuzla', 3) INSERT INTO KOMITENT (SifKomit, ImeKomit1, ADRESAKOM, MATBROJ) VALUES (1, N'Stari', N'Stara adresa', N'LOK') " +
                 "INSERT INTO SIFMAT (BrojPoduzeca, ŠifraMat, NazivMat) VALUES (1, N'S1', N'Staro') INSERT INTO RTrebov (BrojPoduzeca, GodinaKnj, Broj, BrojSklad) VALUES (1, 2020, 1, 5) INSERT INTO MPrenos (BrojPoduzeca, GodinaKnj, Broj) VALUES (1, 2020, 1)");
+            var pSifarnici = typeof(Sifarnici).GetMethod("PSifarnici", BindingFlags.Instance | BindingFlags.NonPublic);
+            using (var s = Otvori())
+            {
+                Lozinka(s, "2212");
+                Pomoc.Nadji(s, "tbBaza").Text = "nema";
+                string poruka = null;
+                Pomoc.Odgovaraj(() => pSifarnici.Invoke(s, null), f => { poruka = Pomoc.Poruka(f); f.Close(); });
+                Assert.StartsWith("Greška u komandi!", poruka);
+            }
+            Assert.Single(Redovi("SELECT Broj FROM RTrebov"));
             using (var s = Otvori())
             {
                 Lozinka(s, "1111");
-                typeof(Sifarnici).GetMethod("PSifarnici", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(s, null);
+                pSifarnici.Invoke(s, null);
                 Assert.Equal("Prebacujem SifmatBC", Pomoc.Nadji(s, "btnPrebaci").Text);
             }
             Assert.Equal(new[] { "71000|Sarajevo|1", "75000|Tuzla|3", "88000|Mostar|2" }, Redovi("SELECT * FROM PTTMJESTA ORDER BY PTTBROJKOM"));
@@ -78,6 +88,10 @@ namespace quariZa.Tests
                 string poruka = null;
                 Pomoc.Odgovaraj(() => Pomoc.Klik(s, "btnPrebaci"), f => { poruka = Pomoc.Poruka(f); f.Close(); });
                 Assert.Equal("Adresa servera ne smije biti prazna!", poruka);
+                // Refused before any ping is sent, as a name that does not resolve is.
+                Pomoc.Nadji(s, "tbRemoteServer").Text = "0.0.0.0";
+                Pomoc.Odgovaraj(() => Pomoc.Klik(s, "btnPrebaci"), f => { poruka = Pomoc.Poruka(f); f.Close(); });
+                Assert.Equal("Server nije dostupan!", poruka);
             }
         }
     }
