@@ -23,8 +23,8 @@ namespace quariZa
         private string kontxt = "user id=sa;password=YOUR_PASSWORD;server=" + rKey2.GetValue("ImeSQLServera").ToString() + ";Trusted_Connection=no;database=" + rKey2.GetValue("ImeSQLBaze").ToString() + "; connection timeout=10;";
         private string tempOperater, izabranaRadnja, brojTrebov, kategorija;
         private PrintDocument printDocument = new PrintDocument(); // Deklaracija printdocumenta
-        private int currentPageIndex = 0;
-        int str = 0;
+        private int currentRowIndex = 0;
+        int stranica = 0;
         public ProvjeraInv(string tempOperater, string izabranaRadnja, string brojTrebov, string kategorija)
         {
             InitializeComponent();
@@ -64,7 +64,7 @@ namespace quariZa
             DrawFooter(g, e);
         }
         private void DrawHeader(Graphics g, PrintPageEventArgs e) // nacrtaj podatke na vrhu stranice
-        { str++;
+        { stranica++;
             string header = "Inventura - C" + izabranaRadnja + " Kategorija: \"" + kategorija + "\", na dan: " + DateTime.Now.ToString("dd.MM.yyyy.") + " u " + DateTime.Now.ToShortTimeString() + "h";
             Font headerFont = new Font("Arial", 12, FontStyle.Bold);
             StringFormat headerFormat = new StringFormat();
@@ -126,9 +126,9 @@ namespace quariZa
             cellFormats[5].Alignment = StringAlignment.Far;
             // Each page prints rows until the list runs out or the page is full. On the last page
             // the loop ends without HasMorePages being set to true.
-            while (currentPageIndex < dgSpisak.Rows.Count)
+            while (currentRowIndex < dgSpisak.Rows.Count)
             {
-                DataGridViewRow row = dgSpisak.Rows[currentPageIndex];
+                DataGridViewRow row = dgSpisak.Rows[currentRowIndex];
                 x = e.MarginBounds.Left-50;
 
                 // This loop runs over all grid columns, hidden ones included, and columnWidths[i]
@@ -169,11 +169,11 @@ namespace quariZa
                 }
 
                 y += rowHeight;
-                currentPageIndex++;
+                currentRowIndex++;
 
-                // currentPageIndex is a row index, not a page index. It survives between PrintPage
-                // calls, so the next page resumes at the first row not yet printed. The page
-                // breaks when one more row would reach past MarginBounds.Bottom + 20.
+                // currentRowIndex survives between PrintPage calls, so the next page resumes at
+                // the first row not yet printed. The page breaks when one more row would reach
+                // past MarginBounds.Bottom + 20.
                 if (y + rowHeight > e.MarginBounds.Bottom+20)
                 {
                     e.HasMorePages = true;
@@ -183,12 +183,12 @@ namespace quariZa
 
             // Reaching here means every row was printed. The index goes back to 0 so a later print
             // starts again from the first row.
-            currentPageIndex = 0;
+            currentRowIndex = 0;
             e.HasMorePages = false;
         }
         private void DrawFooter(Graphics g, PrintPageEventArgs e)
         {
-            string footer = string.Format("Strana {0}", str);
+            string footer = string.Format("Strana {0}", stranica);
             Font footerFont = new Font("Arial", 10);
             StringFormat footerFormat = new StringFormat();
             footerFormat.Alignment = StringAlignment.Far;
@@ -267,9 +267,9 @@ namespace quariZa
         private void btnPrint_Click(object sender, EventArgs e)
         {
             // The counter is reset before each print so page numbering restarts at 1.
-            // currentPageIndex is not reset here; DrawRows itself sets it back to 0 after the last
+            // currentRowIndex is not reset here; DrawRows itself sets it back to 0 after the last
             // row.
-            str = 0;
+            stranica = 0;
             using (PrintDialog printDialog = new PrintDialog())
             {
                 printDialog.UseEXDialog = true;
@@ -356,9 +356,9 @@ namespace quariZa
 
         private void txtKolic_KeyDown(object sender, KeyEventArgs e)
         {
-            // Key value 13 is Enter. It saves the quantity and moves to the next row; on the last
-            // row the selection stays where it is.
-            if (e.KeyValue == 13)
+            // Enter saves the quantity and moves to the next row; on the last row the selection
+            // stays where it is.
+            if (e.KeyCode == Keys.Enter)
             {
                 btnIzmjeni.PerformClick();
                 int currentCell = dgSpisak.CurrentCell.RowIndex + 1;
