@@ -22,7 +22,7 @@ namespace quariZa
         /// Password expected by tbPass_KeyDown. Podesi replaces it when the login config file
         /// exists.
         /// </summary>
-        string tps = "2212";
+        string lozinka = "2212";
 
         public Sifarnici()
         {
@@ -45,19 +45,20 @@ namespace quariZa
 
             if (File.Exists(Prijava.ConfigFile))
             {
-                tps = "1111";
+                lozinka = "1111";
             }
         }
 
         /// <summary>
-        /// Enter accepts either the current tps value or the fixed code compared below. Any other
-        /// input shows an error and closes the form. Escape closes the form without doing anything.
+        /// Enter accepts either the current lozinka value or the fixed code compared below. Any
+        /// other input shows an error and closes the form. Escape closes the form without doing
+        /// anything.
         /// </summary>
         private void tbPass_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Return || e.KeyCode == Keys.Enter)
             {
-                if (tbPass.Text != tps)
+                if (tbPass.Text != lozinka)
                 {
                     if (tbPass.Text != "2212")
                     {
@@ -417,7 +418,7 @@ namespace quariZa
                 btnPrebaci.Text = "Brišem dodatne BC";
                 // Barcodes are deleted before articles, and the local SIFMAT is emptied before the
                 // article copy. Because of that, the insert in tSifremat adds every source row and
-                // its update step finds nothing to match.
+                // its update step then sets KartPopust on each of them.
                 trBcOld.ExecuteNonQuery();
                 btnPrebaci.Text = "Brišem stari šifarnik";
                 trSifOld.ExecuteNonQuery();
